@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MainMenu : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void PlayGame()
+    {
+        // The static powerup flag is cleared so a new run does not begin invulnerable.
+        SceneManager.LoadScene(1);
+        SuperSaiyan.powerup = false;
+    }
+
+    public void QuitGame()
+    {
+        Application.Quit();
+    }
+}
