@@ -13,8 +13,8 @@ public class SuperSaiyan : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // More than 50 coins are required, so exactly 50 is not enough.
-        if (Input.GetKey("p") && CollactableControl.coinCount > 50 && powerup == false)
+        // 50 coins, the powerup's cost, are enough.
+        if (Input.GetKey("p") && CollactableControl.coinCount >= 50 && powerup == false)
         {
             powerup = true;
             StartCoroutine(Fullpower());
