@@ -17,9 +17,10 @@ public class MainMenu : MonoBehaviour
 
     public void PlayGame()
     {
-        // The static powerup flag is cleared so a new run does not begin invulnerable.
+        // The static powerup flag and coin count are cleared so a new run does not begin invulnerable or with old coins.
         SceneManager.LoadScene(1);
         SuperSaiyan.powerup = false;
+        CollactableControl.coinCount = 0;
     }
 
     public void QuitGame()

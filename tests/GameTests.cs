@@ -17,18 +17,19 @@ public class GameTests
     static void NewRun()
     {
         Start();
-        coinCount = 0;
         Command("play");
     }
 
     [Fact]
-    public void PlayLoadsTheRunAndClearsPowerup()
+    public void PlayLoadsTheRunAndClearsPowerupAndCoins()
     {
         Start();
         powerup = true;
+        coinCount = 7;
         Command("play");
         Assert.NotNull(player);
         Assert.False(powerup);
+        Assert.Equal(0, coinCount);
     }
 
     [Fact]
