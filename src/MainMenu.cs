@@ -17,7 +17,7 @@ public class MainMenu : MonoBehaviour
 
     public void PlayGame()
     {
-        // The static powerup flag and coin count are cleared so a new run does not begin invulnerable or with old coins.
+        // The static powerup flag and coin count are cleared so a new run starts afresh.
         SceneManager.LoadScene(1);
         SuperSaiyan.powerup = false;
         CollactableControl.coinCount = 0;
